@@ -309,11 +309,11 @@ namespace IxvoZo
         public void KeyPressHandler(object sender, KeyPressEventArgs e)
         {
             // Digits and control keys such as Backspace pass through. Letters, symbols, spaces and
-            // punctuation are blocked, except '*' in the group box named frmNumbers.GroupboxName.
+            // punctuation are blocked, except '*' in the group box named frmClipOptions.GroupboxName.
             if (char.IsLetter(e.KeyChar) || char.IsSymbol(e.KeyChar) || char.IsWhiteSpace(e.KeyChar) || char.IsPunctuation(e.KeyChar))
             {
                 //For input reeksen into menu * can be entered
-                if (HostGroupBox1.Text == frmNumbers.GroupboxName && e.KeyChar == '*')
+                if (HostGroupBox1.Text == frmClipOptions.GroupboxName && e.KeyChar == '*')
                 {
                     return;
                 }
