@@ -240,8 +240,8 @@ namespace IxvoZo
                         String[] cVersionPD = Algemeen.Versie.Split(".".ToCharArray());
                         for (int i = 0; i < cVersionFile.Length; i++)
                         {
-                            cuVErsionFile[0] = int.Parse(cVersionFile[0]);
-                            cuVErsionProg[0] = int.Parse(cVersionPD[0]);
+                            cuVErsionFile[i] = int.Parse(cVersionFile[i]);
+                            cuVErsionProg[i] = int.Parse(cVersionPD[i]);
                         }
 
                         // Versions are compared part by part, from the most significant part down.

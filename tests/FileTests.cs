@@ -47,11 +47,13 @@ namespace IxvoZo.Tests
             }
         }
 
-        [Fact]
-        public void OlderFlatFileOpens()
+        [Theory]
+        [InlineData("2.0.0", true)]
+        [InlineData("2.1.0", false)]
+        public void OlderFlatFileOpensUnlessANewerVersionMadeIt(string version, bool opens)
         {
             System.IO.File.WriteAllText(Path, "<?xml version=\"1.0\"?><PDSettings><TargetDevice>RenvoVio LTE</TargetDevice>"
-                + "<PC_SW_Version>2.0.0</PC_SW_Version><TelephoneNumbers><Nr>0611</Nr><Nr>0622</Nr></TelephoneNumbers>"
+                + "<PC_SW_Version>" + version + "</PC_SW_Version><TelephoneNumbers><Nr>0611</Nr><Nr>0622</Nr></TelephoneNumbers>"
                 + "<GsmPinCode>1111</GsmPinCode><Pincode>2222</Pincode><Pulstime>2</Pulstime><DirectConnection>1</DirectConnection>"
                 + "<OpenerTime>7</OpenerTime><PushTime>2</PushTime><TimeOut>4</TimeOut><AnswerCall>0</AnswerCall>"
                 + "<AutoDisconnect>0</AutoDisconnect><DayNight>1</DayNight><DoorOpenerCode>5</DoorOpenerCode>"
@@ -60,6 +62,12 @@ namespace IxvoZo.Tests
             using (var ui = new Ui())
             {
                 File.FileOpen(Path);
+                if (!opens)
+                {
+                    Assert.Equal(Ui.Xml(new Settings()), Ui.Xml(Algemeen.SettingsInstance));
+                    Assert.Contains("Newer files are not supported", Assert.Single(ui.Messages));
+                    return;
+                }
                 var expected = new Settings { GsmPinCode = "1111", Pincode = "2222", Pulstime = 2, DirectConnection = 1, OpenerTime = "7",
                     PushTime = "2", TimeOut = "4", AnswerCall = 0, AutoDisconnect = 0, DayNight = 1, DoorOpenerCode = "5",
                     DisconnectCode = "9", ProgressTime = 45, ForceLteCall = 4, COMPort = 3 };
