@@ -180,6 +180,7 @@ namespace IxvoZo
                 // Each box gets its own BindingContext so that boxes sharing the same DataSource
                 // do not move their selection together.
                 ComboBox1.BindingContext = new BindingContext();
+                ComboBox1.SelectedIndex = Algemeen.SettingsInstance.Reeksen[TellerTemp][i];
                 ComboBox1.KeyPress += new KeyPressEventHandler(aCombobox_KeyPress);
             }
 
@@ -199,6 +200,7 @@ namespace IxvoZo
                         string[] NaamEnNummer = ((string)theComboBox.Tag).Split(':');
                         int InputNr = Convert.ToInt32(NaamEnNummer[0]);
                         int Status = Convert.ToInt32(NaamEnNummer[1]);
+                        Algemeen.SettingsInstance.Reeksen[InputNr - 1][Status] = theComboBox.SelectedIndex;
                     }
                 }
             }
@@ -284,6 +286,7 @@ namespace IxvoZo
             int TellerTemp = Volgnummer - 1;
             TextBox1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
             TextBox1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            TextBox1.Text = Algemeen.SettingsInstance.ClipNumbers[TellerTemp];
             TextBox1.Tag = Volgnummer;
             TextBox1.Size = Size;
             TextBox1.MaxLength = 16;
@@ -302,6 +305,7 @@ namespace IxvoZo
                 if (CollectionObject.GetType() == aTextBox.GetType())
                 {
                     TextBox theTextBox = (TextBox)CollectionObject;
+                    Algemeen.SettingsInstance.ClipNumbers[(int)theTextBox.Tag - 1] = theTextBox.Text;
                 }
             }
         }

@@ -21,6 +21,7 @@ namespace IxvoZo
 
             GroupboxName = "CLIP numbers";
             this.groupBoxClipNumbers.Text = GroupboxName;
+            this.MyControlArray = new ControlArray(this.groupBoxClipNumbers, 4, 0);
         }
 
         private void CreateHelpProvider()
@@ -51,6 +52,10 @@ namespace IxvoZo
            this.comboClipWithoutConf.DataSource = ComboOnOff; this.comboClipWithoutConf.BindingContext = new BindingContext();
            this.comboClipFunction.DataSource = ComboOnOff; this.comboClipFunction.BindingContext = new BindingContext();
            this.comboClipPincode.DataSource = ComboOnOff; this.comboClipPincode.BindingContext = new BindingContext();
+           this.comboClipFunction.SelectedIndex = Algemeen.SettingsInstance.ClipFunction;
+           this.comboClipWithoutConf.SelectedIndex = Algemeen.SettingsInstance.ClipWithoutConf;
+           this.comboClipWithConf.SelectedIndex = Algemeen.SettingsInstance.ClipWithConf;
+           this.comboClipPincode.SelectedIndex = Algemeen.SettingsInstance.ClipPincode;
         }
 
         /// <summary>
@@ -73,6 +78,10 @@ namespace IxvoZo
             Algemeen.InstellingenGewijzigd = true;
             Algemeen.InstellingenGewijzigd = true;
             this.MyControlArray.SaveClipnummers();
+            Algemeen.SettingsInstance.ClipFunction = this.comboClipFunction.SelectedIndex;
+            Algemeen.SettingsInstance.ClipWithoutConf = this.comboClipWithoutConf.SelectedIndex;
+            Algemeen.SettingsInstance.ClipWithConf = this.comboClipWithConf.SelectedIndex;
+            Algemeen.SettingsInstance.ClipPincode = this.comboClipPincode.SelectedIndex;
             this.Close();
         }
         #endregion

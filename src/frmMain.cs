@@ -15,6 +15,8 @@ namespace IxvoZo
         private ToolStripMenuItem menuSaveAs;
         private ToolStripMenuItem menuSettings;
         private ToolStripMenuItem menuBasicSettings;
+        private ToolStripMenuItem menuTelephoneNumbers;
+        private ToolStripMenuItem menuCallSequences;
         private ToolStripMenuItem menuClipOptions;
         private ToolStripMenuItem menuServiceOptions;
         private ToolStripMenuItem menuCommunication;
@@ -35,6 +37,8 @@ namespace IxvoZo
         private void Read_Click(object sender, EventArgs e) { new frmCommunicationProcess("Read").ShowDialog(this); }
         private void Write_Click(object sender, EventArgs e) { new frmCommunicationProcess("Write").ShowDialog(this); }
         private void BasicSettings_Click(object sender, EventArgs e) { new frmBasicSettings().ShowDialog(this); }
+        private void TelephoneNumbers_Click(object sender, EventArgs e) { new frmTelephoneNumbers().ShowDialog(this); }
+        private void CallSequences_Click(object sender, EventArgs e) { new frmReeksen().ShowDialog(this); }
         private void ClipOptions_Click(object sender, EventArgs e) { new frmClipOptions().ShowDialog(this); }
         private void ServiceOptions_Click(object sender, EventArgs e) { new frmServiceOptions().ShowDialog(this); }
 
@@ -48,9 +52,11 @@ namespace IxvoZo
             this.menuSaveAs = new ToolStripMenuItem("Save &As...", Properties.Resources._16x16_SaveAs, this.SaveAs_Click);
             this.menuFile = new ToolStripMenuItem("&File", null, this.menuNew, this.menuOpen, this.menuSave, this.menuSaveAs);
             this.menuBasicSettings = new ToolStripMenuItem("&Basic Settings", Properties.Resources._16x16_Settings, this.BasicSettings_Click);
+            this.menuTelephoneNumbers = new ToolStripMenuItem("&Telephone Numbers", null, this.TelephoneNumbers_Click);
+            this.menuCallSequences = new ToolStripMenuItem("Call Se&quences", null, this.CallSequences_Click);
             this.menuClipOptions = new ToolStripMenuItem("&CLIP Options", null, this.ClipOptions_Click);
             this.menuServiceOptions = new ToolStripMenuItem("S&ervice Options", null, this.ServiceOptions_Click);
-            this.menuSettings = new ToolStripMenuItem("&Settings", null, this.menuBasicSettings, this.menuClipOptions, this.menuServiceOptions);
+            this.menuSettings = new ToolStripMenuItem("&Settings", null, this.menuBasicSettings, this.menuTelephoneNumbers, this.menuCallSequences, this.menuClipOptions, this.menuServiceOptions);
             this.menuRead = new ToolStripMenuItem("&Read from device", Properties.Resources._16x16_Read, this.Read_Click);
             this.menuWrite = new ToolStripMenuItem("&Write to device", Properties.Resources._16x16_Write, this.Write_Click);
             this.menuCommunication = new ToolStripMenuItem("&Communication", null, this.menuRead, this.menuWrite);

@@ -38,11 +38,18 @@ namespace IxvoZo
 
             this.comboOnePost.DataSource = ComboOnOff;
             this.comboOnePost.BindingContext = new BindingContext();
+
+            this.comboASNVersion.SelectedIndex = Algemeen.SettingsInstance.ASNVersion;
+            this.comboDoorphoneVersion.SelectedIndex = Algemeen.SettingsInstance.DoorphoneVersion;
+            this.comboOnePost.SelectedIndex = Algemeen.SettingsInstance.OnePost;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
             Algemeen.InstellingenGewijzigd = true;
+            Algemeen.SettingsInstance.ASNVersion = this.comboASNVersion.SelectedIndex;
+            Algemeen.SettingsInstance.DoorphoneVersion = this.comboDoorphoneVersion.SelectedIndex;
+            Algemeen.SettingsInstance.OnePost = this.comboOnePost.SelectedIndex;
             Close();
         }
 
