@@ -152,6 +152,8 @@ MessageBox.Show(string.Format("Transfer completed succesfully in {0} seconds", s
             {
                 //Als we verbonden zijn, moeten we de modem wakker maken...
                 MyCommunication.Write(Algemeen.CommandoWakkerMaken);
+                // The wake-up's OK starts WaitBeforeNextItem; the first item is sent from here instead.
+                WaitBeforeNextItem.Stop();
                 // This blocks the UI thread for 50 ms before the first command.
                 System.Threading.Thread.Sleep(50);      //Geef em even de tijd om wakker te worden
 

@@ -20,6 +20,7 @@ namespace IxvoZo
         private ToolStripMenuItem menuClipOptions;
         private ToolStripMenuItem menuServiceOptions;
         private ToolStripMenuItem menuCommunication;
+        private ToolStripMenuItem menuChooseCommunication;
         private ToolStripMenuItem menuRead;
         private ToolStripMenuItem menuWrite;
 
@@ -34,6 +35,7 @@ namespace IxvoZo
         private void Open_Click(object sender, EventArgs e) { File.FileOpen(); }
         private void Save_Click(object sender, EventArgs e) { File.FileSave(); }
         private void SaveAs_Click(object sender, EventArgs e) { File.FileSaveAs(); }
+        private void ChooseCommunication_Click(object sender, EventArgs e) { new frmChooseCommunication().ShowDialog(this); }
         private void Read_Click(object sender, EventArgs e) { new frmCommunicationProcess("Read").ShowDialog(this); }
         private void Write_Click(object sender, EventArgs e) { new frmCommunicationProcess("Write").ShowDialog(this); }
         private void BasicSettings_Click(object sender, EventArgs e) { new frmBasicSettings().ShowDialog(this); }
@@ -57,9 +59,10 @@ namespace IxvoZo
             this.menuClipOptions = new ToolStripMenuItem("&CLIP Options", null, this.ClipOptions_Click);
             this.menuServiceOptions = new ToolStripMenuItem("S&ervice Options", null, this.ServiceOptions_Click);
             this.menuSettings = new ToolStripMenuItem("&Settings", null, this.menuBasicSettings, this.menuTelephoneNumbers, this.menuCallSequences, this.menuClipOptions, this.menuServiceOptions);
+            this.menuChooseCommunication = new ToolStripMenuItem("C&hoose Communication", null, this.ChooseCommunication_Click);
             this.menuRead = new ToolStripMenuItem("&Read from device", Properties.Resources._16x16_Read, this.Read_Click);
             this.menuWrite = new ToolStripMenuItem("&Write to device", Properties.Resources._16x16_Write, this.Write_Click);
-            this.menuCommunication = new ToolStripMenuItem("&Communication", null, this.menuRead, this.menuWrite);
+            this.menuCommunication = new ToolStripMenuItem("&Communication", null, this.menuChooseCommunication, this.menuRead, this.menuWrite);
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.menuFile, this.menuSettings, this.menuCommunication });
             this.toolStrip1.Items.AddRange(new ToolStripItem[] {
                 new ToolStripButton("New", Properties.Resources._16x16_New, this.New_Click),

@@ -198,5 +198,25 @@ namespace IxvoZo.Tests
                 Assert.True(Algemeen.InstellingenGewijzigd);
             }
         }
+    
+        [Fact]
+        public void ChooseCommunicationOkStoresThePortAndCancelKeepsIt()
+        {
+            using (new Ui())
+            {
+                Algemeen.SettingsInstance.COMPort = 3;
+                Edit<frmChooseCommunication>(f => Combo(f, "comboCOMPort").SelectedIndex = 9, "btnCancel");
+                Assert.Equal(3, Algemeen.SettingsInstance.COMPort);
+                Assert.False(Algemeen.InstellingenGewijzigd);
+                Edit<frmChooseCommunication>(f =>
+                {
+                    Assert.Equal("COM3", Combo(f, "comboCOMPort").Text);
+                    Assert.Equal(32, Combo(f, "comboCOMPort").Items.Count);
+                    Combo(f, "comboCOMPort").SelectedIndex = 4;
+                }, "btnOK");
+                Assert.Equal(5, Algemeen.SettingsInstance.COMPort);
+                Assert.True(Algemeen.InstellingenGewijzigd);
+            }
+        }
     }
 }
