@@ -59,16 +59,15 @@ namespace IxvoZo.Tests
         }
 
         [Fact]
-        public void WithNoPortChosenNothingIsSent()
+        public void WithNoPortChosenNoConnectionIsTried()
         {
             using (var ui = new Ui())
-            using (var device = new Device(15))
             using (var form = new frmCommunicationProcess("Write"))
             {
                 form.ShowDialog();
-                Assert.Equal(new[] { "Please select USB COM-port in 'Choose Communication'." }, ui.Messages);
+                // Past the 500 ms start timer: a connection tried on "COM0" would add "Unable to connect".
                 Ui.Pump(700);
-                Assert.Empty(device.Log);
+                Assert.Equal(new[] { "Please select USB COM-port in 'Choose Communication'." }, ui.Messages);
                 Assert.False(form.Visible);
             }
         }
