@@ -39,8 +39,8 @@ while True:
     while b'\r' in received or ESC in received:
         end = min(i for i in (received.find(b'\r'), received.find(ESC)) if i >= 0)
         line, received = received[:end + 1], received[end + 1:]
-        print(line.rstrip(b'\r').replace(ESC, b'<ESC>').decode('latin-1'), flush=True)
         text = line.rstrip(b'\r')
+        print(text.replace(ESC, b'<ESC>').decode('latin-1'), flush=True)
         if line.endswith(ESC):
             reading = None
         elif text == b'AT':
