@@ -44,6 +44,7 @@ namespace IxvoZo
             Label1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
             Label1.Size = Size;
             Label1.Text = string.Format("{0}:", Volgnummer.ToString("D2"));
+            Label1.AutoSize = true;
             return Label1;
         }
 
@@ -143,6 +144,7 @@ namespace IxvoZo
             if( Volgnummer > 4 )
                 Volgnummer = Volgnummer - 4;
             Label1.Text = string.Format("{0} {1}:", Toevoeging, Volgnummer.ToString( "D2" ) );
+            Label1.AutoSize = true;
             return Label1;
         }
 
@@ -268,6 +270,7 @@ namespace IxvoZo
             Label1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
             Label1.Size = Size;
             Label1.Text = string.Format("CLIP Telephone number {0}:", Volgnummer.ToString("D2"));
+            Label1.AutoSize = true;
             return Label1;
         }
 

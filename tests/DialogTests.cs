@@ -33,12 +33,13 @@ namespace IxvoZo.Tests
             }
         }
     
-        /// <summary>Opens a dialog, lets the test edit it, then presses the button.</summary>
+        /// <summary>Opens a dialog, checks that its group boxes' labels are tall enough to be drawn, lets the test edit it, then presses the button.</summary>
         static void Edit<T>(Action<T> edit, string button) where T : Form, new()
         {
             using (var form = new T())
             {
                 form.Show();
+                Assert.All(form.Controls.OfType<GroupBox>().SelectMany(box => box.Controls.OfType<Label>()), label => Assert.True(label.Height >= label.PreferredHeight, label.Text));
                 edit(form);
                 Ui.Click(form, button);
             }
