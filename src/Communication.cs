@@ -255,8 +255,8 @@ namespace IxvoZo
                         // during the busy loop.
                         Application.DoEvents();
                         byte[] BufferReceived = new byte[SerialConnection.BytesToRead];
-                        SerialConnection.Read(BufferReceived, 0, SerialConnection.BytesToRead);
-                        for (int i = 0; i < BufferReceived.Length; i++)
+                        int BufferLength = SerialConnection.Read(BufferReceived, 0, BufferReceived.Length);
+                        for (int i = 0; i < BufferLength; i++)
                         {
                             // Byte 255 is replaced by the first character of CommandoEmpty before
                             // ASCII decoding.
@@ -265,7 +265,7 @@ namespace IxvoZo
                                 BufferReceived[i] = BitConverter.GetBytes(Algemeen.CommandoEmpty[0])[0];
                             }
                         }
-                        read = System.Text.Encoding.ASCII.GetString(BufferReceived);
+                        read = System.Text.Encoding.ASCII.GetString(BufferReceived, 0, BufferLength);
                         OverallRead += read;
                         // Only the latest chunk is checked, so a terminator is found only if it
                         // arrives within a single chunk.

@@ -79,13 +79,13 @@ namespace IxvoZo
         }
 
         /// <summary>
-        /// Every element is a Label, TextBox or ComboBox, so this cast throws for all of them.
+        /// Every element is a Label, TextBox or ComboBox, so it is returned as a Control.
         /// </summary>
-        public Button this[int Index]
+        public Control this[int Index]
         {
             get
             {
-               return (Button)List[Index];
+               return (Control)List[Index];
             }
         }
 
@@ -100,8 +100,9 @@ namespace IxvoZo
                 if (CollectionObject.GetType() == aTextBox.GetType())
                 {
                     TextBox theTextBox = (TextBox)CollectionObject;
-                    // Throws if a box number exceeds the TelephoneNumbers length.
-                    Algemeen.SettingsInstance.TelephoneNumbers[(int)theTextBox.Tag - 1] = theTextBox.Text;
+                    // Numbers beyond the stored array are not kept, as they were left empty.
+                    if ((int)theTextBox.Tag <= Algemeen.SettingsInstance.TelephoneNumbers.Length)
+                        Algemeen.SettingsInstance.TelephoneNumbers[(int)theTextBox.Tag - 1] = theTextBox.Text;
                 }
             }
             Algemeen.UpdateTelefoonnummersCombo();

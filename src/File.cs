@@ -26,11 +26,11 @@ namespace IxvoZo
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // FilePath is cleared even if the Save As dialog was cancelled, so the new
-                        // document never inherits the old path.
+                        // Only a save that went through clears the changed flag; a cancelled or
+                        // failed save keeps the document and its path.
                         File.FileSaveAs();
-                        bVerder = true;
-                        FilePath = "";
+                        bVerder = !Algemeen.InstellingenGewijzigd;
+                        if (bVerder) FilePath = "";
                         break;
                     case DialogResult.No:
                         bVerder = true;
@@ -71,13 +71,18 @@ namespace IxvoZo
 
         public static void FileOpen(string _Path)
         {
-            // The path is set before reading because the readers take it from FilePath. It stays
-            // set even if reading fails.
+            // The path is set before reading because the readers take it from FilePath. If reading
+            // fails, the settings in use keep their own path.
+            string OudPad = FilePath;
             FilePath = _Path;
             // The changed flag is cleared only when one of the readers reports success.
             if (ReadFromXML())
             {
                 Algemeen.InstellingenGewijzigd = false;
+            }
+            else
+            {
+                FilePath = OudPad;
             }
         }
 
@@ -166,7 +171,9 @@ namespace IxvoZo
             }
             catch (Exception ex)
             {
+                // A failed save keeps the changed flag, so the user is still warned.
                 MessageBox.Show(ex.ToString());
+                return;
             }
             finally
             {
@@ -187,6 +194,7 @@ namespace IxvoZo
             bool bErrMissing = false;
             string cMissing = "";
             bool bVersie = false;
+            bool bIngelezen = false;
 
             int[] cuVErsionFile = new int[3];
             int[] cuVErsionProg = new int[3];
@@ -219,14 +227,14 @@ namespace IxvoZo
                 else if (TargetList[0].InnerText != Algemeen.ApplicatieNaam)
                 {
                     // If the file is for another device, bVersie stays false, so nothing is
-                    // loaded. bErrMissing is not set, though, so the method still returns true.
+                    // loaded and the method returns false.
                     MessageBox.Show(string.Format("The file is created for device {0}.\r\n\r\nYour application is designed for {1}."
                     + "\r\n\r\nPlease use the right program.", TargetList[0].InnerText, Algemeen.ApplicatieNaam));
                 }
                 else
                 {
                     XmlNodeList PCSWList = xmlDocument.GetElementsByTagName("PC_SW_Version");
-                    if (TargetList.Count==0)
+                    if (PCSWList.Count==0)
                     {
                         cMissing += "PC_SW_Version ";
                     }
@@ -262,7 +270,8 @@ namespace IxvoZo
                         }
                     }
 
-                    if (!bVersie)
+                    // Only a version that was read and compared can be the reason.
+                    if (!bVersie && PCSWList.Count == 1)
                     {
                         MessageBox.Show(string.Format("The file is created with software version {0}.\r\n\r\nYou currently have version {1}.\r\n\r\nNewer files are not supported.\r\n\r\nPlease upgrade your program.", PCSWList[0].InnerText, Algemeen.Versie));
                     }
@@ -439,6 +448,7 @@ namespace IxvoZo
                     if (bVerder)
                     {
                         // Verder met geen verplichte paramaters ingevuld
+                        bIngelezen = true;
                         Algemeen.SettingsInstance = sNew;
                         Algemeen.SettingsInstance.BewerkenNaUitlezen();
 
@@ -447,6 +457,9 @@ namespace IxvoZo
                         switch (result)
                         {
                             case DialogResult.Yes:
+                                // Cleared first, so a cancelled Save As does not leave the old-format
+                                // file as the path that a later Save overwrites.
+                                FilePath = "";
                                 File.FileSaveAs();
                                 break;
                             case DialogResult.No:
@@ -459,9 +472,9 @@ namespace IxvoZo
                 }
             }
 
-            // The result is true whenever there was no structural error, even if the user declined
-            // or the version was rejected.
-            return !bErrMissing;
+            // The result is true only when the settings were taken from the file, so a declined,
+            // rejected or broken file counts as not read.
+            return bIngelezen;
         }
 
         private static string FilePath = "";

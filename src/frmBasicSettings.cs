@@ -113,12 +113,13 @@ namespace IxvoZo
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // An empty Pulse Time or Progress Time keeps the dialog open; Leave asks for a value.
+            if ((this.txtPulsTime.Text == "") || (this.txtProgressTime.Text == "")) return;
             // The changed flag is raised whenever OK is pressed, even if no value differs.
             Algemeen.InstellingenGewijzigd = true;
             Algemeen.SettingsInstance.GsmPinCode = this.txtGSMPincode.Text;
             Algemeen.SettingsInstance.Pincode = this.txtPincode.Text;
-            // int.Parse expects only digits here and throws on empty text. Leave asks for a value
-            // but does not stop OK from running.
+            // int.Parse expects only digits here; an empty box does not reach it.
             Algemeen.SettingsInstance.Pulstime = int.Parse(this.txtPulsTime.Text);
             Algemeen.SettingsInstance.DirectConnection = this.comboDirectConnection.SelectedIndex;
             Algemeen.SettingsInstance.AutoDisconnect = this.comboAutoDisconnect.SelectedIndex;

@@ -271,8 +271,6 @@ MessageBox.Show(string.Format("Transfer completed succesfully in {0} seconds", s
                         ProgramIndex--;
                         WaitBeforeNextItem.Start();
                     }
-                    ProgramIndex --;
-                    WaitBeforeNextItem.Start();
                 }
                 else
                 {

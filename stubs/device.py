@@ -6,9 +6,10 @@ a path there), keeps its own slave end open, and answers as the device does: OK 
 (AT) and to each program line "NN*value#", whose value it keeps in memory; after READ it sends the
 stored value of code 00, then one code per OK up to code 74 (a code never written as erased
 memory, byte FFh), then ESC alone. An ESC from the program cancels. Each line it receives is
-logged on standard output.
+logged on standard output. Given a code NN, it leaves the first program line of that code
+unanswered and unstored, as when a reply is lost.
 
-Usage: python3 stubs/device.py <n>     (links COM<n>)
+Usage: python3 stubs/device.py <n> [NN]     (links COM<n>)
 """
 import os
 import sys
@@ -27,6 +28,7 @@ print('ready on ' + port, flush=True)
 
 memory = {}          # code -> value as written
 reading = None       # the code last sent during a read-back
+unanswered = sys.argv[2].encode() if len(sys.argv) > 2 else None
 
 
 def send_code(code):
@@ -55,6 +57,8 @@ while True:
             else:
                 os.write(master, ESC)
                 reading = None
+        elif unanswered and text.startswith(unanswered + b'*'):
+            unanswered = None
         elif len(text) >= 4 and text[:2].isdigit() and text[2:3] == b'*' and text.endswith(b'#'):
             memory[int(text[:2])] = text[3:-1]
             os.write(master, b'OK\r')

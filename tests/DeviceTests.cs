@@ -15,9 +15,10 @@ namespace IxvoZo.Tests
             readonly List<string> log = new List<string>();
             readonly Process process;
 
-            public Device(int port)
+            /// <param name="unanswered">a code whose first program line the device leaves unanswered</param>
+            public Device(int port, string unanswered = null)
             {
-                process = Process.Start(new ProcessStartInfo("python3", "device.py " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+                process = Process.Start(new ProcessStartInfo("python3", "device.py " + port + " " + unanswered) { UseShellExecute = false, RedirectStandardOutput = true });
                 process.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
                 process.BeginOutputReadLine();
                 Assert.True(SpinWait.SpinUntil(() => { lock (log) return log.Count > 0; }, 5000), "the device stand-in did not start");
@@ -55,6 +56,20 @@ namespace IxvoZo.Tests
                 Assert.Equal(2, ui.Messages.Count(m => m.StartsWith("Transfer completed succesfully")));
                 Assert.Equal(Ui.Xml(written), Ui.Xml(Algemeen.SettingsInstance));
                 Assert.Equal(Algemeen.AantalProgramStrings, device.Log.Count(line => line == "OK"));
+            }
+        }
+
+        [Fact]
+        public void AProgramLineLeftUnansweredIsSentAgainBeforeTheNext()
+        {
+            using (var ui = new Ui())
+            using (var device = new Device(17, "22"))
+            {
+                Algemeen.SettingsInstance.COMPort = 17;
+                new frmCommunicationProcess("Write").ShowDialog();
+                Assert.StartsWith("Transfer completed succesfully", Assert.Single(ui.Messages));
+                string[] lines = Algemeen.SettingsInstance.CreateProgramStrings().Where(line => line != null).Select(line => line.TrimEnd('\r')).ToArray();
+                Assert.Equal(new[] { "AT" }.Concat(lines.SelectMany(line => line.StartsWith("22*") ? new[] { line, line } : new[] { line })), device.Log);
             }
         }
 

@@ -19,6 +19,13 @@ namespace IxvoZo.Tests
                 Assert.Equal("3G Only", Ui.Field<ComboBox>(form, "comboNetworkSelection").Text);
                 Assert.Equal("*", Ui.Field<ComboBox>(form, "comboDooropenerCode").Text);
 
+                // An empty time box keeps the dialog open and stores nothing.
+                Ui.Field<TextBox>(form, "txtPulsTime").Text = "";
+                Ui.Click(form, "btnOK");
+                Assert.True(form.Visible);
+                Assert.False(Algemeen.InstellingenGewijzigd);
+                Ui.Field<TextBox>(form, "txtPulsTime").Text = "1";
+
                 Ui.Field<TextBox>(form, "txtPincode").Text = "5678";
                 Ui.Field<TextBox>(form, "txtProgressTime").Text = "12";
                 Ui.Field<ComboBox>(form, "comboNetworkSelection").SelectedIndex = 5;

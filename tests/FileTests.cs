@@ -1,5 +1,7 @@
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace IxvoZo.Tests
@@ -7,6 +9,7 @@ namespace IxvoZo.Tests
     public class FileTests
     {
         static readonly string Path = System.IO.Path.GetFullPath("test.pdlte");
+        static readonly FieldInfo FilePath = typeof(File).GetField("FilePath", BindingFlags.NonPublic | BindingFlags.Static);
 
         static Settings Changed()
         {
@@ -23,7 +26,7 @@ namespace IxvoZo.Tests
             {
                 Algemeen.SettingsInstance = Changed();
                 Algemeen.InstellingenGewijzigd = true;
-                typeof(File).GetField("FilePath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path);
+                FilePath.SetValue(null, Path);
                 File.FileSave();
                 Assert.False(Algemeen.InstellingenGewijzigd);
 
@@ -47,13 +50,34 @@ namespace IxvoZo.Tests
             }
         }
 
+        [Fact]
+        public void ChangesStayWhenTheirSaveDoesNotGoThrough()
+        {
+            using (var ui = new Ui { Answer = text => DialogResult.Yes, CloseDialogs = true })
+            {
+                Algemeen.SettingsInstance = Changed();
+                Algemeen.InstellingenGewijzigd = true;
+                // A save into a folder that does not exist fails.
+                FilePath.SetValue(null, System.IO.Path.Combine(Path + ".missing", "test.pdlte"));
+                File.FileSave();
+                Assert.True(Algemeen.InstellingenGewijzigd);
+
+                // New, answered Yes, with its Save As cancelled.
+                File.FileNew();
+                Assert.Equal(new[] { "DialogForm" }, ui.Dialogs);
+                Assert.Equal(Ui.Xml(Changed()), Ui.Xml(Algemeen.SettingsInstance));
+                Assert.True(Algemeen.InstellingenGewijzigd);
+            }
+        }
+
         [Theory]
         [InlineData("2.0.0", true)]
         [InlineData("2.1.0", false)]
+        [InlineData(null, false)]
         public void OlderFlatFileOpensUnlessANewerVersionMadeIt(string version, bool opens)
         {
             System.IO.File.WriteAllText(Path, "<?xml version=\"1.0\"?><PDSettings><TargetDevice>RenvoVio LTE</TargetDevice>"
-                + "<PC_SW_Version>" + version + "</PC_SW_Version><TelephoneNumbers><Nr>0611</Nr><Nr>0622</Nr></TelephoneNumbers>"
+                + (version == null ? "" : "<PC_SW_Version>" + version + "</PC_SW_Version>") + "<TelephoneNumbers><Nr>0611</Nr><Nr>0622</Nr></TelephoneNumbers>"
                 + "<GsmPinCode>1111</GsmPinCode><Pincode>2222</Pincode><Pulstime>2</Pulstime><DirectConnection>1</DirectConnection>"
                 + "<OpenerTime>7</OpenerTime><PushTime>2</PushTime><TimeOut>4</TimeOut><AnswerCall>0</AnswerCall>"
                 + "<AutoDisconnect>0</AutoDisconnect><DayNight>1</DayNight><DoorOpenerCode>5</DoorOpenerCode>"
@@ -61,11 +85,18 @@ namespace IxvoZo.Tests
                 + "<COMPort>3</COMPort></PDSettings>");
             using (var ui = new Ui())
             {
+                FilePath.SetValue(null, "current.pdlte");
+                Algemeen.InstellingenGewijzigd = true;
                 File.FileOpen(Path);
                 if (!opens)
                 {
+                    // Not read: the settings in use keep their values, their changes and their path.
                     Assert.Equal(Ui.Xml(new Settings()), Ui.Xml(Algemeen.SettingsInstance));
-                    Assert.Contains("Newer files are not supported", Assert.Single(ui.Messages));
+                    Assert.True(Algemeen.InstellingenGewijzigd);
+                    Assert.Equal("current.pdlte", FilePath.GetValue(null));
+                    Assert.Equal(version != null, ui.Messages.Any(m => m.Contains("Newer files are not supported")));
+                    Assert.DoesNotContain(ui.Messages, m => m.Contains("Exception"));
+                    Assert.StartsWith("Error while reading settings file", ui.Messages.Last());
                     return;
                 }
                 var expected = new Settings { GsmPinCode = "1111", Pincode = "2222", Pulstime = 2, DirectConnection = 1, OpenerTime = "7",
