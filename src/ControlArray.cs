@@ -40,8 +40,7 @@ namespace IxvoZo
             // Four rows per column, filled top to bottom. For example, number 6 gives TellerTemp
             // 5, row 1 at Top 63, column 1 at Left 167.
             Label1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
-            // The integer division already truncates, so Round and Parse change nothing.
-            Label1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            Label1.Left = (((TellerTemp - (TellerTemp % 4)) / 4) * AfstandZij) + LeftStart;
             Label1.Size = Size;
             Label1.Text = string.Format("{0}:", Volgnummer.ToString("D2"));
             Label1.AutoSize = true;
@@ -62,7 +61,7 @@ namespace IxvoZo
 
             int TellerTemp = Volgnummer - 1;
             TextBox1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
-            TextBox1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            TextBox1.Left = (((TellerTemp - (TellerTemp % 4)) / 4) * AfstandZij) + LeftStart;
             // Numbers beyond the stored array leave the box empty.
             if (TellerTemp < Algemeen.SettingsInstance.TelephoneNumbers.Length)
             {
@@ -139,7 +138,7 @@ namespace IxvoZo
             
             int TellerTemp = Volgnummer - 1;
             Label1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
-            Label1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            Label1.Left = (((TellerTemp - (TellerTemp % 4)) / 4) * AfstandZij) + LeftStart;
             Label1.Size = Size;
             // The label numbering restarts at 01 in the second group box.
             if( Volgnummer > 4 )
@@ -268,7 +267,7 @@ namespace IxvoZo
             
             int TellerTemp = Volgnummer - 1;
             Label1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
-            Label1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            Label1.Left = (((TellerTemp - (TellerTemp % 4)) / 4) * AfstandZij) + LeftStart;
             Label1.Size = Size;
             Label1.Text = string.Format("CLIP Telephone number {0}:", Volgnummer.ToString("D2"));
             Label1.AutoSize = true;
@@ -289,7 +288,7 @@ namespace IxvoZo
             
             int TellerTemp = Volgnummer - 1;
             TextBox1.Top = ((TellerTemp % 4) * AfstandOmlaag) + TopStart;
-            TextBox1.Left = ((int.Parse(Math.Round((decimal)((TellerTemp - (TellerTemp % 4)) / 4)).ToString())) * AfstandZij) + LeftStart;
+            TextBox1.Left = (((TellerTemp - (TellerTemp % 4)) / 4) * AfstandZij) + LeftStart;
             TextBox1.Text = Algemeen.SettingsInstance.ClipNumbers[TellerTemp];
             TextBox1.Tag = Volgnummer;
             TextBox1.Size = Size;
