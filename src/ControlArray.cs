@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -90,13 +89,10 @@ namespace IxvoZo
 
         public void SaveTelefoonnummers()
         {
-            StringBuilder ResultsString = new StringBuilder();
-            TextBox aTextBox = new TextBox();
-
             foreach (Object CollectionObject in List)
             {
                 // An exact type match is required, so subclasses of TextBox are skipped.
-                if (CollectionObject.GetType() == aTextBox.GetType())
+                if (CollectionObject.GetType() == typeof(TextBox))
                 {
                     TextBox theTextBox = (TextBox)CollectionObject;
                     // Numbers beyond the stored array are not kept, as they were left empty.
@@ -191,10 +187,9 @@ namespace IxvoZo
 
         public void SaveReeksen()
         {
-            ComboBox aComboBox = new ComboBox();
             foreach (Object CollectionObject in List)
             {
-                if (CollectionObject.GetType() == aComboBox.GetType())
+                if (CollectionObject.GetType() == typeof(ComboBox))
                 {
                     ComboBox theComboBox = (ComboBox)CollectionObject;
                     if (theComboBox.SelectedIndex >= 0)
@@ -211,11 +206,9 @@ namespace IxvoZo
         
         public void UpdateEnabledStates( bool VierKnopsGeselecteerd )
         {
-            ComboBox aComboBox = new ComboBox();
-            Label aLabel = new Label();
             foreach (Object CollectionObject in List)
             {
-                if (CollectionObject.GetType() == aComboBox.GetType())
+                if (CollectionObject.GetType() == typeof(ComboBox))
                 {
                     ComboBox theComboBox = (ComboBox)CollectionObject;
                     string[] NaamEnNummer = ((string)theComboBox.Tag).Split(':');
@@ -228,7 +221,7 @@ namespace IxvoZo
                         default: theComboBox.Enabled = VierKnopsGeselecteerd; break;
                     }
                 }
-                if (CollectionObject.GetType() == aLabel.GetType())
+                if (CollectionObject.GetType() == typeof(Label))
                 {
                     Label theLabel = (Label)CollectionObject;
                     // Text matching is used here, so any label containing the digit 1 stays
@@ -300,12 +293,9 @@ namespace IxvoZo
 
         public void SaveClipnummers()
         {
-            StringBuilder ResultsString = new StringBuilder();
-            TextBox aTextBox = new TextBox();
-
             foreach (Object CollectionObject in List)
             {
-                if (CollectionObject.GetType() == aTextBox.GetType())
+                if (CollectionObject.GetType() == typeof(TextBox))
                 {
                     TextBox theTextBox = (TextBox)CollectionObject;
                     Algemeen.SettingsInstance.ClipNumbers[(int)theTextBox.Tag - 1] = theTextBox.Text;
