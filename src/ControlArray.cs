@@ -194,10 +194,10 @@ namespace IxvoZo
                     ComboBox theComboBox = (ComboBox)CollectionObject;
                     if (theComboBox.SelectedIndex >= 0)
                     {
-                        string[] NaamEnNummer = ((string)theComboBox.Tag).Split(':');
-                        int InputNr = Convert.ToInt32(NaamEnNummer[0]);
-                        int Status = Convert.ToInt32(NaamEnNummer[1]);
-                        Algemeen.SettingsInstance.Reeksen[InputNr - 1][Status] = theComboBox.SelectedIndex;
+                        string[] NummerEnPositie = ((string)theComboBox.Tag).Split(':');
+                        int InputNr = Convert.ToInt32(NummerEnPositie[0]);
+                        int Positie = Convert.ToInt32(NummerEnPositie[1]);
+                        Algemeen.SettingsInstance.Reeksen[InputNr - 1][Positie] = theComboBox.SelectedIndex;
                     }
                 }
             }
@@ -211,8 +211,8 @@ namespace IxvoZo
                 if (CollectionObject.GetType() == typeof(ComboBox))
                 {
                     ComboBox theComboBox = (ComboBox)CollectionObject;
-                    string[] NaamEnNummer = ((string)theComboBox.Tag).Split(':');
-                    int InputNr = Convert.ToInt32( NaamEnNummer[ 0 ] );
+                    string[] NummerEnPositie = ((string)theComboBox.Tag).Split(':');
+                    int InputNr = Convert.ToInt32( NummerEnPositie[ 0 ] );
                     switch( InputNr )
                     {
                         // Rows 1 and 5, the first row of each group box, never get disabled.
@@ -309,7 +309,7 @@ namespace IxvoZo
             // punctuation are blocked, except '*' in the group box named frmClipOptions.GroupboxName.
             if (char.IsLetter(e.KeyChar) || char.IsSymbol(e.KeyChar) || char.IsWhiteSpace(e.KeyChar) || char.IsPunctuation(e.KeyChar))
             {
-                //For input reeksen into menu * can be entered
+                //In the CLIP numbers * can be entered
                 if (HostGroupBox1.Text == frmClipOptions.GroupboxName && e.KeyChar == '*')
                 {
                     return;
