@@ -66,7 +66,7 @@ namespace IxvoZo
             Cancel = true;
             // When writing, an ESC is also sent to the device. When reading, only the flag is set
             // and SendOK disconnects instead of replying.
-            if (!Read && MyCommunication != null) MyCommunication.Write(Convert.ToChar(27).ToString());     //Een ESC (1Bh) teken uitsturen...
+            if (!Read && MyCommunication != null) MyCommunication.Write(Algemeen.CommandoEscape);     //Een ESC (1Bh) teken uitsturen...
         }
 
         void SecondeTimer_Tick(object sender, EventArgs e)
@@ -104,7 +104,7 @@ namespace IxvoZo
 
             // Integer division gives the percentage of lines done, e.g. index 50 of 101 lines
             // gives 5000 / 100 = 50.
-            int Procent = Convert.ToInt32((ProgramIndex * 100) / (ProgressAantalRegels - 1));
+            int Procent = (ProgramIndex * 100) / (ProgressAantalRegels - 1);
             // The index can be stepped below zero or past the last line by the time-out handling,
             // so the value is clamped to 0..100 before it reaches the progress bar.
             if (Procent >= 0) { if (Procent > 100) { Procent = 100; } }
@@ -251,10 +251,10 @@ MessageBox.Show(string.Format("Transfer completed succesfully in {0} seconds", s
         //............................................................................................
         //Data arrival time-outs
 
-        public void DataArrivalTimeOut(string message, int NumerOfTimeOuts)
+        public void DataArrivalTimeOut(string message, int NumberOfTimeOuts)
         { 
             //Noodgreep... Aan het einde van het lezen kwam er steeds een time-out...
-            if (NumerOfTimeOuts <= 5)
+            if (NumberOfTimeOuts <= 5)
             {
                 // Up to five time-outs are retried. The index is adjusted and WaitBeforeNextItem
                 // resends the line (write) or sends the next OK (read) after 10 ms.
@@ -276,7 +276,7 @@ MessageBox.Show(string.Format("Transfer completed succesfully in {0} seconds", s
                 {
                     // At the first line only the first two time-outs are retried. After that the
                     // device is assumed not ready and the form closes.
-                    if ((ProgramIndex == 0) && (NumerOfTimeOuts < 3))
+                    if ((ProgramIndex == 0) && (NumberOfTimeOuts < 3))
                     {
                         ProgramIndex--;
                         WaitBeforeNextItem.Start();
