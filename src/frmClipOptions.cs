@@ -76,7 +76,6 @@ namespace IxvoZo
         private void btnOK_Click(object sender, EventArgs e)
         {
             Algemeen.InstellingenGewijzigd = true;
-            Algemeen.InstellingenGewijzigd = true;
             this.MyControlArray.SaveClipnummers();
             Algemeen.SettingsInstance.ClipFunction = this.comboClipFunction.SelectedIndex;
             Algemeen.SettingsInstance.ClipWithoutConf = this.comboClipWithoutConf.SelectedIndex;
