@@ -118,18 +118,18 @@ namespace IxvoZo
                     TextBox txt = (TextBox)sender;
 
                     int nlocation = txt.SelectionStart;
-                    String cValarray = txt.Text;
+                    String cValue = txt.Text;
 
                     // The filtered digits replace the current selection, and the result is cut to
                     // MaxLength.
-                    cValarray = cValarray.Remove(txt.SelectionStart, txt.SelectionLength);
-                    cValarray = cValarray.Insert(txt.SelectionStart, cText);
-                    if (cValarray.Length > txt.MaxLength)
+                    cValue = cValue.Remove(txt.SelectionStart, txt.SelectionLength);
+                    cValue = cValue.Insert(txt.SelectionStart, cText);
+                    if (cValue.Length > txt.MaxLength)
                     {
-                        cValarray = cValarray.Substring(0, txt.MaxLength);
+                        cValue = cValue.Substring(0, txt.MaxLength);
                     }
 
-                    txt.Text = cValarray;
+                    txt.Text = cValue;
 
                     // The caret goes after the inserted digits, counted from where the selection
                     // started before the paste.
