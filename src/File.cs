@@ -17,8 +17,7 @@ namespace IxvoZo
             // The user is asked only when there are unsaved changes.
             if (Algemeen.InstellingenGewijzigd)
             {
-                DialogResult result = DialogResult.None;
-                result = MessageBox.Show("Save changes in your document before replacing with new file?", "Save changes", MessageBoxButtons.YesNoCancel
+                DialogResult result = MessageBox.Show("Save changes in your document before replacing with new file?", "Save changes", MessageBoxButtons.YesNoCancel
                     , MessageBoxIcon.Question);
 
                 bool bVerder = false;
@@ -196,8 +195,8 @@ namespace IxvoZo
             bool bVersie = false;
             bool bIngelezen = false;
 
-            int[] cuVErsionFile = new int[3];
-            int[] cuVErsionProg = new int[3];
+            int[] cuVersionFile = new int[3];
+            int[] cuVersionProg = new int[3];
 
             XmlTextReader reader = null;
             XmlDocument xmlDocument = new XmlDocument();
@@ -248,8 +247,8 @@ namespace IxvoZo
                         String[] cVersionPD = Algemeen.Versie.Split(".".ToCharArray());
                         for (int i = 0; i < cVersionFile.Length; i++)
                         {
-                            cuVErsionFile[i] = int.Parse(cVersionFile[i]);
-                            cuVErsionProg[i] = int.Parse(cVersionPD[i]);
+                            cuVersionFile[i] = int.Parse(cVersionFile[i]);
+                            cuVersionProg[i] = int.Parse(cVersionPD[i]);
                         }
 
                         // Versions are compared part by part, from the most significant part down.
@@ -257,13 +256,13 @@ namespace IxvoZo
                         // one rejects it. For example, program 2 with file 3 is rejected; equal
                         // values are accepted.
                         bVersie = true;
-                        for (int i = 0; i < cuVErsionProg.Length && bVersie != false; i++)
+                        for (int i = 0; i < cuVersionProg.Length && bVersie != false; i++)
                         {
-                            if (cuVErsionProg[i] > cuVErsionFile[i])
+                            if (cuVersionProg[i] > cuVersionFile[i])
                             {
                                 break;
                             }
-                            if (cuVErsionProg[i] < cuVErsionFile[i])
+                            if (cuVersionProg[i] < cuVersionFile[i])
                             {
                                 bVersie = false;
                             }
@@ -283,7 +282,6 @@ namespace IxvoZo
                     XmlNodeList nodelist = null;
 
                     #region Telefoonnummers
-                    nodelist = null;
                     nodelist = xmlDocument.GetElementsByTagName("TelephoneNumbers");
                     if (nodelist.Count == 0)
                     {
