@@ -175,9 +175,7 @@ namespace IxvoZo
         /// </summary>
         private void WaitForOK()
         {
-            string Received = null;
-            
-            Received = ReadCOM();
+            string Received = ReadCOM();
             if (TimeOutElapsed)
             {
                 Host.DataArrivalTimeOut(Received, NumberOfTimeOuts);
@@ -202,9 +200,7 @@ namespace IxvoZo
         /// </summary>
         private void ReadAllValues()
         {
-            string Received = null;
-            
-            Received = ReadCOM();
+            string Received = ReadCOM();
             if (TimeOutElapsed)
             {
                 Host.DataArrivalTimeOut(Received, NumberOfTimeOuts);
