@@ -161,17 +161,17 @@ namespace IxvoZo
             // clipboard holds only digits, the normal paste runs.
             if (e.Control && (e.KeyCode == Keys.V))
             {
-                string text = Clipboard.GetText();
-                string str2 = "";
-                for (int i = 0; i < text.Length; i++)
+                string clipboardText = Clipboard.GetText();
+                string digits = "";
+                for (int i = 0; i < clipboardText.Length; i++)
                 {
-                    if (char.IsDigit(text[i]))
+                    if (char.IsDigit(clipboardText[i]))
                     {
                         // Every non-digit is dropped, '*' included, even in the SIM PIN box.
-                        str2 = str2 + text[i].ToString();
+                        digits = digits + clipboardText[i].ToString();
                     }
                 }
-                if (str2 != text)
+                if (digits != clipboardText)
                 {
                     // Worked example: the box holds "56" with the caret at 1 and the clipboard
                     // holds "1 2". The result is "5126" with the caret at 3. Anything past
@@ -179,17 +179,17 @@ namespace IxvoZo
                     e.SuppressKeyPress = true;
                     TextBox textBox = (TextBox)sender;
                     int selectionStart = textBox.SelectionStart;
-                    string str3 = textBox.Text;
-                    str3 = str3.Remove(textBox.SelectionStart, textBox.SelectionLength);
-                    str3 = str3.Insert(textBox.SelectionStart, str2);
-                    if (str3.Length > textBox.MaxLength)
+                    string newText = textBox.Text;
+                    newText = newText.Remove(textBox.SelectionStart, textBox.SelectionLength);
+                    newText = newText.Insert(textBox.SelectionStart, digits);
+                    if (newText.Length > textBox.MaxLength)
                     {
-                        str3 = str3.Substring(0, textBox.MaxLength);
+                        newText = newText.Substring(0, textBox.MaxLength);
                     }
-                    textBox.Text = str3;
+                    textBox.Text = newText;
                     // The caret is set again after assigning Text, because that assignment moves
                     // the caret to the start.
-                    textBox.SelectionStart = selectionStart + str2.Length;
+                    textBox.SelectionStart = selectionStart + digits.Length;
                 }
                 else
                 {
@@ -247,25 +247,25 @@ namespace IxvoZo
                     textBox.Focus();
                     return;
                 }
-                bool flag = false;
-                bool flag2 = false;
+                bool hasDigit = false;
+                bool hasStar = false;
                 string text = textBox.Text;
                 for (int i = 0; i < text.Length; i++)
                 {
                     char ch = text[i];
                     if (char.IsDigit(ch))
                     {
-                        flag = true;
+                        hasDigit = true;
                     }
                     else if (ch == '*')
                     {
-                        flag2 = true;
+                        hasStar = true;
                     }
                 }
                 // Digits and '*' may not be mixed. "1234" and "****" pass; "12**" is refused.
-                if (flag)
+                if (hasDigit)
                 {
-                    if (flag2)
+                    if (hasStar)
                     {
                         MessageBox.Show("The SIM Pincode can't be a combination of digits and *.");
                         textBox.Focus();
